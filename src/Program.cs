@@ -18,8 +18,8 @@ namespace TestSQLiteManager
             {
                 // i % 100 cycles titles through title0..title99, so each title gets 100 rows;
                 // "title3" matches i = 3, 103, ... 9903.
-                int e = SQLiteConnector.Instance.ExecuteInsert("insert into book values(null,?,?)", "title" + i % 100, "author" + i);
-                Console.WriteLine(e);
+                int id = SQLiteConnector.Instance.ExecuteInsert("insert into book values(null,?,?)", "title" + i % 100, "author" + i);
+                Console.WriteLine(id);
             }
             SQLiteConnector.Instance.TransactionCommit();
 
